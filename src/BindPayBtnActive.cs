@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class BindPayBtnActive : MonoBehaviour {
+    private void OnEnable()
+    {
+        if (PayManager._instance)
+        {
+            if (PlayerPrefs.GetInt("pay_noad")==1)
+            {
+                return;
+            }
+            PayManager._instance.showRemoveAdBt();
+        }
+        else
+        {
+            Invoke("iv", 0.01f);
+        }
+    }
+    void iv()
+    {
+        if (PlayerPrefs.GetInt("pay_noad") == 1)
+        {
+            return;
+        }
+        PayManager._instance.showRemoveAdBt();
+    }
+
+    private void OnDisable()
+    {
+        if (PayManager._instance)
+        {
+            PayManager._instance.adbtn.SetActive(false);
+        }
+    }
+}

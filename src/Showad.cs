@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Showad : MonoBehaviour
+{
+    void Start()
+    {
+    }
+    void showad()
+    {
+    }
+
+    private void OnEnable()
+    {
+    }
+
+    void Update()
+    {
+
+    }
+    
+}

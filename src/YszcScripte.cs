@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class YszcScripte : MonoBehaviour {
+    void Start()
+    {
+        if (!ADManager._instance.isGuoNei)
+        {
+            this.gameObject.SetActive(false);
+        }
+    }
+
+    public void clickMore()
+    {
+        ADManager._instance.yizc();
+    }
+
+}
