@@ -217,6 +217,7 @@ public class LanguageManager : MonoBehaviour {
                             spriteState.disabledSprite = (Sprite)ht[s];
                         }
                     }
+                    button.spriteState = spriteState;
                 }
             
             }
