@@ -3,6 +3,8 @@
 // standard output (ads, more games, privacy policy, toasts); its `pay`, the app store, always answers unpaid.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -55,7 +57,7 @@ namespace UnityEngine
 
         public void CallStatic(string methodName, params object[] args)
         {
-            Console.WriteLine(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            Console.WriteLine(className + "." + methodName + "(" + string.Join(", ", args.Select(a => Convert.ToString(a, CultureInfo.InvariantCulture))) + ")");
             if (methodName == "pay")
             {
                 UnitySendMessage("PayManager", "payFalse", args[0].ToString());
