@@ -26,11 +26,6 @@ namespace UnityEngine
                 go.transform.SetParent(null);
                 go.Destroy();
             }
-            else if (obj is Component c)
-            {
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
-            }
         }
 
         // Nothing to do: no scene is unloaded here.
