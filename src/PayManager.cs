@@ -100,7 +100,7 @@ public class PayManager : MonoBehaviour
     
     }
 
-    public void pay1(int id, float price, string gooditem, System.Action action1)
+    public void pay1(int id, float price, string gooditem, System.Action paysuccesscb)
 
     {
         if (_instance.isPay)
@@ -116,32 +116,31 @@ public class PayManager : MonoBehaviour
             }
                 return;
         }
-        _instance.paycallback = action1;
+        _instance.paycallback = paysuccesscb;
 
         isPay = true;
-        AndroidJavaClass jSQAUnityClass = new AndroidJavaClass(ADManager._instance.calssl);
-        jSQAUnityClass.CallStatic("pay", id, price, gooditem);
+        new AndroidJavaClass(ADManager._instance.calssl).CallStatic("pay", id, price, gooditem);
     }
-    public void pay(int id, float price, string gooditem, System.Action action1, System.Action payfalsecb=null)
+    public void pay(int id, float price, string gooditem, System.Action paysuccesscb, System.Action payfalsecb=null)
     {
         _instance.paycallbackfalse = payfalsecb;
-        _instance.pay1(id, price, gooditem, action1);
+        _instance.pay1(id, price, gooditem, paysuccesscb);
         PlayerPrefs.SetInt("cur_orderid", id);
         print("==orderSuccess=id="+PlayerPrefs.GetInt("cur_orderid", 0));
 
     }
 
   
-    public void register_ordercb(System.Action<int> rocb)
+    public void register_ordercb(System.Action<int> ordercb)
     {
         if (_instance.hasOrder)
         {
-            rocb.Invoke(hasOrderId);
+            ordercb.Invoke(hasOrderId);
             _instance.hasOrder = false;
         }
         else
         {
-            _instance.register_order_cb = rocb;
+            _instance.register_order_cb = ordercb;
         }
 
 
@@ -172,9 +171,9 @@ public class PayManager : MonoBehaviour
     }
     public void noadSuccess()
     {
-        foreach (KeyValuePair<GameObject, int> dic in _instance.noad_bind_object)
+        foreach (KeyValuePair<GameObject, int> bind in _instance.noad_bind_object)
         {
-            dic.Key.SetActive(false);
+            bind.Key.SetActive(false);
         }
     }
 
