@@ -42,19 +42,17 @@ public class LanguageManager : MonoBehaviour {
         }
 
         string[] spritePath = { "chinese/Textures", "chinese/Textures/LevelIcon", "chinese/UI 2.0", "chinese/UI 2.0/2.0" };
-        int indexii = 0;
         for (int i = 0; i < spritePath.Length; i++)
         {
-            Object[] spriteTEMP = Resources.LoadAll(spritePath[i], typeof(Sprite));
-            spriteArr = new Sprite[spriteTEMP.Length];
-            for (int index = 0; index < spriteTEMP.Length; index++)
+            Object[] loadedSprites = Resources.LoadAll(spritePath[i], typeof(Sprite));
+            spriteArr = new Sprite[loadedSprites.Length];
+            for (int index = 0; index < loadedSprites.Length; index++)
             {
-                indexii += 1;
-                spriteArr[index] = (Sprite)spriteTEMP[index];
-                string keys = spriteArr[index].name;
-                if (!ht.ContainsKey(keys))
+                spriteArr[index] = (Sprite)loadedSprites[index];
+                string key = spriteArr[index].name;
+                if (!ht.ContainsKey(key))
                 {
-                    ht.Add(keys, spriteArr[index]);
+                    ht.Add(key, spriteArr[index]);
                 }
             }
         }
@@ -104,7 +102,7 @@ public class LanguageManager : MonoBehaviour {
     public static  string getLanguageText(string str)
     {
         string returnStr=str;
-        int   lasgs = getLanguageType();
+        int   targetType = getLanguageType();
          
         for (int i = 0; i < LanguageConfig.languageArray.GetLength(0); i++)
         {
@@ -112,9 +110,9 @@ public class LanguageManager : MonoBehaviour {
             {
                 if (changeType == 2)
                 {
-                    if (lasgs == 1)
+                    if (targetType == 1)
                     {
-                        returnStr = LanguageConfig.languageArray[i, lasgs];
+                        returnStr = LanguageConfig.languageArray[i, targetType];
                     }
                     else
                     {
@@ -124,13 +122,13 @@ public class LanguageManager : MonoBehaviour {
                 }
                 else
                 {
-                    if (lasgs == 3)
+                    if (targetType == 3)
                     {
                         returnStr = LanguageConfig.arlarr[i];
                     }
                     else
                     {
-                        returnStr = LanguageConfig.languageArray[i, lasgs];
+                        returnStr = LanguageConfig.languageArray[i, targetType];
                     }
 
                 }
@@ -151,34 +149,34 @@ public class LanguageManager : MonoBehaviour {
 
     public void changeTextPart(GameObject gopart)
     {
-        int changtype = 1;
+        int sourceType = 1;
         if (changeType == 2)
         {
-            changtype = 2;
+            sourceType = 2;
         }
-        print(getLanguageType()+"+"+ changtype);
-        if (getLanguageType() == changtype)
+        print(getLanguageType()+"+"+ sourceType);
+        if (getLanguageType() == sourceType)
         {
             return;
         }
-        Transform[] rAll = gopart.transform.GetComponentsInChildren<Transform>(true);
+        Transform[] transforms = gopart.transform.GetComponentsInChildren<Transform>(true);
 
-        for (int i = 0; i < rAll.Length; i++)
+        for (int i = 0; i < transforms.Length; i++)
         {
-            if (rAll[i].GetComponent<Text>())
+            if (transforms[i].GetComponent<Text>())
             {
-                Text text = rAll[i].GetComponent<Text>();
+                Text text = transforms[i].GetComponent<Text>();
                 text.font = font;
                 text.text = getLanguageText(text.text);
             }
-            else if (rAll[i].GetComponent<Image>())
+            else if (transforms[i].GetComponent<Image>())
             {
-                Image img = rAll[i].GetComponent<Image>();
+                Image img = transforms[i].GetComponent<Image>();
                 changeEnglishImage(img);
             }
-            else if (rAll[i].GetComponent<Button>())
+            else if (transforms[i].GetComponent<Button>())
             {
-                Button button = rAll[i].GetComponent<Button>();
+                Button button = transforms[i].GetComponent<Button>();
                 if (button.transition == Selectable.Transition.SpriteSwap)
                 {
                     SpriteState spriteState = button.spriteState;
