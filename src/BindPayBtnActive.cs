@@ -13,10 +13,10 @@ public class BindPayBtnActive : MonoBehaviour {
         }
         else
         {
-            Invoke("iv", 0.01f);
+            Invoke("showRemoveAdBtLater", 0.01f);
         }
     }
-    void iv()
+    void showRemoveAdBtLater()
     {
         if (PlayerPrefs.GetInt("pay_noad") == 1)
         {
