@@ -43,6 +43,7 @@ public class GameScene
         image = Make("Title", canvas).AddComponent<Image>();
         image.sprite = title;
         button = Make("Play", canvas).AddComponent<Button>();
+        button.gameObject.AddComponent<Image>().sprite = play;
         button.transition = Selectable.Transition.SpriteSwap;
         button.spriteState = new SpriteState { highlightedSprite = play, pressedSprite = play, disabledSprite = play };
 

@@ -45,10 +45,11 @@ public class LanguageManager : MonoBehaviour {
         for (int i = 0; i < spritePath.Length; i++)
         {
             Object[] loadedSprites = Resources.LoadAll(spritePath[i], typeof(Sprite));
-            spriteArr = new Sprite[loadedSprites.Length];
-            for (int index = 0; index < loadedSprites.Length; index++)
+            int first = i == 0 ? 0 : spriteArr.Length;
+            System.Array.Resize(ref spriteArr, first + loadedSprites.Length);
+            for (int index = first; index < spriteArr.Length; index++)
             {
-                spriteArr[index] = (Sprite)loadedSprites[index];
+                spriteArr[index] = (Sprite)loadedSprites[index - first];
                 string key = spriteArr[index].name;
                 if (!ht.ContainsKey(key))
                 {
@@ -124,11 +125,11 @@ public class LanguageManager : MonoBehaviour {
                 {
                     if (targetType == 3)
                     {
-                        returnStr = LanguageConfig.arlarr[i];
+                        returnStr = i < LanguageConfig.arlarr.Length ? LanguageConfig.arlarr[i] : LanguageConfig.languageArray[i, 2];
                     }
                     else
                     {
-                        returnStr = LanguageConfig.languageArray[i, targetType];
+                        returnStr = LanguageConfig.languageArray[i, targetType < LanguageConfig.languageArray.GetLength(1) ? targetType : 2];
                     }
 
                 }
@@ -174,7 +175,7 @@ public class LanguageManager : MonoBehaviour {
                 Image img = transforms[i].GetComponent<Image>();
                 changeEnglishImage(img);
             }
-            else if (transforms[i].GetComponent<Button>())
+            if (transforms[i].GetComponent<Button>())
             {
                 Button button = transforms[i].GetComponent<Button>();
                 if (button.transition == Selectable.Transition.SpriteSwap)

@@ -23,6 +23,29 @@ public class LanguageTests : SceneTest
         SpriteState state = scene.button.spriteState;
         Assert.All(new[] { state.highlightedSprite, state.pressedSprite, state.disabledSprite },
             s => Assert.Equal("btn_play_160_60", s.name));
+        scene.image.sprite = new Sprite { name = "btn_play_160_60" };
+        scene.language.changeText();
+        Assert.Same(scene.language.ht["btn_play_160_60"], scene.image.sprite);
+    }
+
+    [Fact]
+    public void InTheChineseConfigurationALanguageWithoutItsOwnTextsGetsTheEnglishOne()
+    {
+        FieldInfo changeType = typeof(LanguageManager).GetField("changeType", BindingFlags.NonPublic | BindingFlags.Static);
+        Load();
+        changeType.SetValue(null, 1);
+        try
+        {
+            foreach (int code in new[] { 2, 10 })
+            {
+                scene.language.languagType = code;
+                Assert.Equal("PAUSE", LanguageManager.getLanguageText("暂停"));
+            }
+        }
+        finally
+        {
+            changeType.SetValue(null, 2);
+        }
     }
 
     [Fact]
