@@ -42,10 +42,11 @@ public class LanguageManager : MonoBehaviour {
         }
 
         string[] spritePath = { "chinese/Textures", "chinese/Textures/LevelIcon", "chinese/UI 2.0", "chinese/UI 2.0/2.0" };
+        spriteArr = new Sprite[0];
         for (int i = 0; i < spritePath.Length; i++)
         {
             Object[] loadedSprites = Resources.LoadAll(spritePath[i], typeof(Sprite));
-            int first = i == 0 ? 0 : spriteArr.Length;
+            int first = spriteArr.Length;
             System.Array.Resize(ref spriteArr, first + loadedSprites.Length);
             for (int index = first; index < spriteArr.Length; index++)
             {
